@@ -76,9 +76,9 @@ public class Player123 : MonoBehaviour {
 		if (h!=0 && v==0)
 		{
 			if (czyspowol) {
-				rb2d.AddForce (Vector2.right * speed * h * 10 * 1 / 30); }
+				rb2d.AddForce (Vector2.right * speed * h * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.right * speed * h * 10 ); }
-			if (1 * speed * h > 0.1f) {
+			if (speed * h > 0.1f) {
 				transform.rotation = Quaternion.AngleAxis (90f, Vector3.forward);
 			} else {
 				transform.rotation = Quaternion.AngleAxis (270f, Vector3.forward);
@@ -86,10 +86,10 @@ public class Player123 : MonoBehaviour {
 		}
 		else if (v!=0 && h==0)
 		{   if (czyspowol) {
-				rb2d.AddForce (Vector2.up * speed * v * 10 * 1 / 30); }
+				rb2d.AddForce (Vector2.up * speed * v * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.up * speed * v * 10 ); }
 		
-			if (1 * speed * v > 0.1f) {
+			if (speed * v > 0.1f) {
 				transform.rotation = Quaternion.AngleAxis (180f, Vector3.forward);
 			} else {
 				transform.rotation = Quaternion.AngleAxis (0f, Vector3.forward);
@@ -97,38 +97,38 @@ public class Player123 : MonoBehaviour {
 		}
 		else if (h>0.1 && v<-0.1 )  //dol prawo
 		{ 	if (czyspowol) {
-				rb2d.AddForce (Vector2.up * speed * v * 10 * 1 / 30);}
+				rb2d.AddForce (Vector2.up * speed * v * 10 / spowolnienie);}
 			else { rb2d.AddForce (Vector2.up * speed * v * 10 ); }
 			if (czyspowol) {
-				rb2d.AddForce (Vector2.right * speed * h * 10*1/30); }
+				rb2d.AddForce (Vector2.right * speed * h * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.right * speed * h * 10); }
 			transform.rotation = Quaternion.AngleAxis (45f, Vector3.forward);
 		}
 		else if (h>0.1 && v>0.1 )  //gora prawo
 		{ 	if (czyspowol) {
-				rb2d.AddForce (Vector2.up * speed * v * 10 * 1 / 30);}
+				rb2d.AddForce (Vector2.up * speed * v * 10 / spowolnienie);}
 			else { rb2d.AddForce (Vector2.up * speed * v * 10 ); }
 			if (czyspowol) {
-				rb2d.AddForce (Vector2.right * speed * h * 10*1/30);  }
+				rb2d.AddForce (Vector2.right * speed * h * 10 / spowolnienie);  }
 			else { rb2d.AddForce (Vector2.right * speed * h * 10) ; }
 			transform.rotation = Quaternion.AngleAxis (130f, Vector3.forward);
 		}
 
 		else if (h<-0.1 && v<-0.1 )  //dol lewo
 		{ 	if (czyspowol) {
-				rb2d.AddForce (Vector2.up * speed * v * 10 * 1 / 30); }
+				rb2d.AddForce (Vector2.up * speed * v * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.up * speed * v * 10) ; }
 			if (czyspowol) {
-				rb2d.AddForce (Vector2.right * speed * h * 10*1/30) ; }
+				rb2d.AddForce (Vector2.right * speed * h * 10 / spowolnienie) ; }
 			else { rb2d.AddForce (Vector2.right * speed * h * 10) ; }
 			transform.rotation = Quaternion.AngleAxis (-45f, Vector3.forward);
 		}
 		else if (h<-0.1 && v>0.1 )  //gora lewo
 		{ 	if (czyspowol) {
-				rb2d.AddForce (Vector2.up * speed * v * 10 * 1 / 30); }
+				rb2d.AddForce (Vector2.up * speed * v * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.up * speed * v * 10) ; }
 			if (czyspowol) {
-				rb2d.AddForce (Vector2.right * speed * h * 10*1/30); }
+				rb2d.AddForce (Vector2.right * speed * h * 10 / spowolnienie); }
 			else { rb2d.AddForce (Vector2.right * speed * h * 10) ; }
 			transform.rotation = Quaternion.AngleAxis (-135f, Vector3.forward);
 		} else { rb2d.freezeRotation = true; }
