@@ -43,10 +43,6 @@ public class Player123 : MonoBehaviour {
 
 	void FixedUpdate () {
 		Physics2D.gravity = Vector2.zero;
-		Vector3 easeVelocity = rb2d.velocity;
-		easeVelocity.y = rb2d.velocity.y * 0.75f;
-		easeVelocity.z = 0.0f;
-		easeVelocity.x *= 0.75f;
 		czyspowol = SlimeScript.spowolnienie;
 		smierc =SatanusPapa.kurwaripinpis;
 		wygraning = Jablko.jabluszko;
@@ -132,8 +128,6 @@ public class Player123 : MonoBehaviour {
 			else { rb2d.AddForce (Vector2.right * speed * h * 10) ; }
 			transform.rotation = Quaternion.AngleAxis (-135f, Vector3.forward);
 		} else { rb2d.freezeRotation = true; }
-		h = 0;
-		v = 0;
 		rb2d.velocity = new Vector3 (0, 0, 0);
 		if (rb2d.velocity.x > maxSpeed) {
 			rb2d.velocity = new Vector2 (maxSpeed, rb2d.velocity.y);
